@@ -1,0 +1,77 @@
+using UnityEngine;
+
+[System.Serializable]
+public partial class BlueEnemy : MonoBehaviour
+{
+    
+    /// <summary>
+    /// The start position is recorded once here, and both turn points stay measured from it for the
+    /// object's lifetime.
+    /// </summary>
+    public virtual void  Start (){
+        Xpos = transform.position.x;
+        Ypos = transform.position.y;
+        }
+    
+    /// <summary>
+    /// Moves one step, then checks the bounds, so a flip set this frame only changes direction on
+    /// the next frame.
+    /// </summary>
+    public virtual void  Update (){
+    
+        // This part deals with the actual movement
+        if (vert == true)//if the level is vertical
+        {
+            // The step is applied once per frame without time scaling, so the distance covered per
+            // second follows the frame rate.
+            if(max == false)//if max false then we need to move down the screen a bit
+            {
+                Vector3 position = transform.position;
+                position.y = transform.position.y + step;//moving down increments Y
+                transform.position = position;
+            }
+            else//else reverse it
+            {
+                Vector3 position = transform.position;
+                position.y = this.transform.position.y - step;//moving up decrements Y
+                transform.position = position;
+            }
+        }
+        else//if level is horizontal
+        {
+            if(max == false)//if max false then we need to move right the screen a bit
+            {
+                Vector3 position = transform.position;
+                position.x = transform.position.x + step;//moving right increments X
+                transform.position = position;
+            }
+            else//else reverse it
+            {
+                Vector3 position = transform.position;
+                position.x = transform.position.x - step;//moving left decrements X
+                transform.position = position;
+            }
+        }
+        
+        // This part deals with checking where the enemy is and flipping
+        if (vert == true)//if the level is vertical
+        {
+            // The enemy can overshoot by less than one step. With step 0.3 and maxAmount 1, it
+            // turns at 1.2, not 1.0.
+            if(transform.position.y >= Ypos+maxAmount)//if our position is above our 
+                max = true;                      //original position + our max amount
+            else if(transform.position.y <= Ypos)//if our position is below the original 
+                max = false;                    //position, flip
+        }
+        else//if level is horizontal
+        {
+            if(transform.position.x >= Xpos+maxAmount)//if our position is right of our
+                max = true;                          //original position + our max amount
+            else if(transform.position.x <= Xpos)//if our position is left the original 
+                max = false;                    //position, flip
+        }
+    }
+    
+    public virtual void  Main (){
+    }
+}
