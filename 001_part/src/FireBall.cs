@@ -14,4 +14,12 @@ public class FireBall : MonoBehaviour {
 		// Turns one degree clockwise per frame, so the spin rate follows the frame rate.
 		gameObject.transform.Rotate (0f, 0f, -1f);
 	}
+
+	// A thrown copy hurts whatever it touches, and is used up.
+	void OnTriggerEnter2D(Collider2D other)
+	{
+		other.SendMessage ("ApplyDamage", 1f, SendMessageOptions.DontRequireReceiver);
+
+		Destroy (gameObject);
+	}
 }

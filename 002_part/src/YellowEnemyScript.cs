@@ -3,6 +3,12 @@ using UnityEngine;
 [System.Serializable]
 public partial class YellowEnemyScript : MonoBehaviour
 {
+    public bool vert = false;//true moves up and down, false across
+    public float step = 0.05f;//distance moved each frame
+    public float maxAmount = 2f;//distance from the start before turning back
+    private bool max = false;
+    private float Xpos;
+    private float Ypos;
     
     /// <summary>
     /// Xpos and Ypos anchor the patrol. Moving the object elsewhere later does not move its turn
