@@ -82,7 +82,9 @@ public class HeroTests : LevelTest
 		Assert.False (smallHero.activeSelf);
 		Assert.True (bigHero.activeSelf);
 		Assert.Equal (new Vector3 (10, 0, 0), bigHero.transform.position);
-		Assert.Equal (10 + 4.44f, camera.transform.position.x, 3);
+		bigHero.transform.position = new Vector3 (12, 0, 0);
+		Frames (1);
+		Assert.Equal (12 + 4.44f, camera.transform.position.x, 3);
 		GameObject brick = GameObject.Find ("NewBrick");
 		Hit (brick, bigHero, 0, 1);
 		Frames (1);
