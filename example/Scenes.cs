@@ -11,6 +11,7 @@ public static class Scenes
 	public static GameObject smallHero, bigHero, camera, enemy, bat, pit;
 	public static Button_Press buttons;
 
+	/// <summary>Every object gets a RectTransform, so the UI scripts find one where they look.</summary>
 	public static GameObject Make (string name, string tag = "Untagged", GameObject parent = null)
 	{
 		GameObject g = new GameObject (name, typeof (RectTransform)) { tag = tag };
