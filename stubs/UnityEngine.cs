@@ -233,6 +233,8 @@ namespace UnityEngine
 		internal override void Remove ()
 		{
 			destroyed = true;
+			foreach (var c in components)
+				c.destroyed = true;
 			Engine.scene.Remove (this);
 			foreach (var child in transform.children.ToList ())
 				child.gameObject.Remove ();
