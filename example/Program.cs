@@ -57,7 +57,10 @@ static class Program
 		Frames (1);
 		Say ("coins: " + Label ("NoOfCoins"));
 		Hit (GameObject.Find ("FlowerBrick"), smallHero, 0, 1);
-		Touch (smallHero, GameObject.Find ("plant(Clone)"));
+		Frames (10);
+		GameObject plant = GameObject.Find ("plant(Clone)");
+		Say ("plant out: x " + plant.transform.position.x + ", velocity x " + plant.GetComponent<Rigidbody2D> ().velocity.x);
+		Touch (smallHero, plant);
 		Frames (1);
 		Say ("grown: big form shown " + bigHero.activeSelf + ", small form shown " + smallHero.activeSelf);
 		GameObject brick = GameObject.Find ("NewBrick");

@@ -74,6 +74,9 @@ public class HeroTests : LevelTest
 		Assert.Equal (1, CoinEarnScript.Coin_Earned);
 		GameObject plant = GameObject.Find ("plant(Clone)");
 		Assert.Equal (new Vector3 (6, 2.8f, 0), plant.transform.position);
+		Frames (10);
+		Assert.Equal (-2, plant.GetComponent<Rigidbody2D> ().velocity.x);
+		Assert.Equal (0.02f, plant.GetComponent<Rigidbody2D> ().velocity.y, 3);
 		smallHero.transform.position = new Vector3 (10, 0, 0);
 		Touch (smallHero, plant);
 		Frames (1);

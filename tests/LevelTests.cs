@@ -88,6 +88,13 @@ public class LevelTests : LevelTest
 		Assert.Equal (x, enemy.transform.position.x, 3);
 		Frames (2);
 		Assert.Equal (bobber.y, At ("Bobber").y, 3);
+		GameObject ground = Make ("Ground", "GroundTag");
+		ground.AddComponent<BoxCollider2D> ();
+		Touch (enemy, ground);
+		Frames (5);
+		Touch (enemy, smallHero);
+		Frames (5);
+		Assert.Equal (x - 0.12f, enemy.transform.position.x, 3);
 	}
 
 	[Theory]

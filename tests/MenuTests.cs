@@ -84,6 +84,7 @@ public class MenuTests : LevelTest
 	{
 		foreach (string key in new[] { "Level1Lock", "Level4Lock", "Level7Lock", "World1_free", "World2_free" })
 			PlayerPrefs.SetInt (key, 0);
+		PlayerPrefs.SetInt ("World1_free", world == 2 ? 1 : 0);
 		LevelScreen levels = LevelSelect ();
 		Frames (1);
 		for (int i = 0; i < world; i++)
@@ -103,5 +104,7 @@ public class MenuTests : LevelTest
 		Frames (1);
 		Assert.Equal (new Vector3 (15000, -31, 0), At ("Lock"));
 		Assert.Equal (new Vector3 (1500, -31, 0), At ("LevelLock_2"));
+		levels.World_Open ();
+		Assert.Equal ("SubLevel_PopUP_Open", PopUp);
 	}
 }

@@ -41,9 +41,8 @@ public class BlackEnemy : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D Player)
 	{
-		// This is true for every collider except one both named as the hero and tagged GroundTag,
-		// so almost any trigger reverses the patrol.
-		if (Player.gameObject.name != "Character_StandUp_01" || Player.gameObject.tag != "GroundTag") 
+		// Any trigger other than the hero or the ground reverses the patrol.
+		if (Player.gameObject.name != "Character_StandUp_01" && Player.gameObject.tag != "GroundTag") 
 		{
 			LookingRight = !LookingRight;
 		}

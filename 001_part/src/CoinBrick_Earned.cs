@@ -9,6 +9,8 @@ public class CoinBrick_Earned : MonoBehaviour {
 
 	private ParticleSystem hitParticles;
 
+	private GameObject newObject;
+
 	// Use this for initialization
 	void Start ()
 	{
@@ -70,10 +72,6 @@ public class CoinBrick_Earned : MonoBehaviour {
 				Object = GameObject.Find ("plant");
 
 				
-				GameObject newObject;
-
-				// Instantiate names the copy "plant(Clone)", so the Find("plant") calls below and
-				// in Apply_Velocity act on the original object, not on this copy.
 				newObject = (GameObject)(Instantiate (Object , gameObject.transform.position , Quaternion.identity));
 
 				newObject.transform.position = new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y + 0.8f, gameObject.transform.position.z);
@@ -84,15 +82,15 @@ public class CoinBrick_Earned : MonoBehaviour {
 
 				CoinEarnScript.Coin_Earned = CoinEarnScript.Coin_Earned + 1;
 
-				GameObject.Find ("plant").GetComponent<Rigidbody2D> ().AddForce (new Vector2 (0, 80));
-				GameObject.Find ("plant").GetComponent<Rigidbody2D> ().velocity = new Vector2 (-2f , 0);
+				newObject.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (0, 80));
+				newObject.GetComponent<Rigidbody2D> ().velocity = new Vector2 (-2f , 0);
 			}
 		}
 	}
 
 	void Apply_Velocity()
 	{
-		GameObject.Find ("plant").GetComponent<Rigidbody2D> ().AddForce (new Vector2 (-0 , 1f));
+		newObject.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (-0 , 1f));
 	}
 
 

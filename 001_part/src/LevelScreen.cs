@@ -179,7 +179,7 @@ public class LevelScreen : MonoBehaviour {
 		Debug.Log (Which_world);
 		// Opens the level popup only when one of these unlock conditions holds; otherwise the tap
 		// just plays the sound.
-		if(World1_free!=0   ||    Which_world==2 && World_Lock2==2   ||   Which_world==0 && World_Lock ==0 )
+		if(World1_free!=0 && Which_world==1   ||    Which_world==2 && World2_free==2   ||   Which_world==0 && World_Lock ==0 )
 		{
 			GameObject.Find("WorldBTn").GetComponent<Image>().sprite=World_OpenSprite[Which_world];
 			GameObject.Find("SubLevelScreen").GetComponent<Animator>().Play("SubLevel_PopUP_Open");
