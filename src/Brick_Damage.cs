@@ -4,7 +4,7 @@ public class Brick_Damage : MonoBehaviour {
 
 	public Vector2 pointOfContact;
 
-	private Vector3 point;//kienamtics
+	private Vector3 point;
 
 	private bool tapOnce;
 
@@ -36,7 +36,7 @@ public class Brick_Damage : MonoBehaviour {
 					point.y += 0.2f;
 
 					gameObject.transform.position = point;
-					Invoke ("Back_Kienamtics111", 0.2f);
+					Invoke ("Drop_Back", 0.2f);
 				}
 			}
 		}
@@ -94,7 +94,7 @@ public class Brick_Damage : MonoBehaviour {
 						point.y += 0.2f;
 
 						gameObject.transform.position = point;
-						Invoke ("Back_Kienamtics111", 0.2f);
+						Invoke ("Drop_Back", 0.2f);
 					}
 				}
 			}
@@ -103,7 +103,7 @@ public class Brick_Damage : MonoBehaviour {
 
 
 
-	void Back_Kienamtics111()
+	void Drop_Back()
 	{
 		point.y -= 0.2f;
 
