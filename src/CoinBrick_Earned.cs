@@ -67,12 +67,7 @@ public class CoinBrick_Earned : MonoBehaviour {
 
 				gameObject.GetComponent<SpriteRenderer> ().sprite = texture;
 
-				GameObject Object;
-				
-				Object = GameObject.Find ("plant");
-
-				
-				newObject = (GameObject)(Instantiate (Object , gameObject.transform.position , Quaternion.identity));
+				newObject = (GameObject)(Instantiate (GameObject.Find ("plant") , gameObject.transform.position , Quaternion.identity));
 
 				newObject.transform.position = new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y + 0.8f, gameObject.transform.position.z);
 
@@ -90,7 +85,7 @@ public class CoinBrick_Earned : MonoBehaviour {
 
 	void Apply_Velocity()
 	{
-		newObject.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (-0 , 1f));
+		newObject.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (0 , 1f));
 	}
 
 
