@@ -95,7 +95,7 @@ namespace UnityEngine
 			foreach (var b in behaviours)
 				b.Call ("FixedUpdate", null);
 			foreach (var body in scene.Where (g => g.activeInHierarchy).Select (g => g.GetComponent<Rigidbody2D> ()).Where (r => r != null))
-				body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
+				body.transform.position += body.velocity * Time.deltaTime;
 			foreach (var b in behaviours)
 				b.Call ("Update", null);
 			Time.time += Time.deltaTime;
